@@ -135,7 +135,7 @@ namespace SyvoRix
                         // example, 250 m over 0.05 m gives 5000.
                         double RE = objLotdataComputation.Get_Perimeter / objLotdataComputation.Get_LEC;
                         RE = Math.Round(RE, 2);
-                        strLotDataComputationinfo += "\nnRelative Error. :.  " + RE.ToString() + " Meter";
+                        strLotDataComputationinfo += "\nRelative Error. : " + RE.ToString() + " Meter";
 
                     }
                     strParcelRemarks = "\nRemarks : " + objLotdataComputation.Get_ParcelStatusRemark.ToString();
