@@ -52,9 +52,9 @@ namespace SyvoRix.Tests
             return table;
         }
 
-        private static DataRow Parcel(string area = "600")
+        private static DataRow Parcel()
         {
-            return Table(new[] { "Poly_No", "Plan_No", "Block_No", "Lot_No", "Area" }, new[] { "7", "P-12", "B-3", "L-9", area }).Rows[0];
+            return Table(new[] { "Poly_No", "Plan_No", "Block_No", "Lot_No", "Area" }, new[] { "7", "P-12", "B-3", "L-9", "600" }).Rows[0];
         }
 
         private static DataTable Td(params string[][] legs)
