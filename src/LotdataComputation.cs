@@ -46,9 +46,8 @@ namespace SyvoRix
                 // departure sum 0.04 give 0.05. The lot counts as closed only when this rounds to
                 // exactly 0, so a misclosure under 0.005 is treated as closed.
                 Get_LEC = Math.Round(Math.Sqrt((Lat * Lat) + (Dept * Dept)), 2);
-                // Set only when closed; a closed result stays true on this instance across later
-                // calls.
-                if (Get_LEC == 0) Get_isParcelGeomClose = true;
+                // Set on every call, so an earlier closed lot does not mark a later open one closed.
+                Get_isParcelGeomClose = Get_LEC == 0;
                 Get_REC = 0;
                 if (Get_LEC > 0)
                 {

@@ -19,8 +19,11 @@ namespace SyvoRix.Tests
         public void ClosureErrorIsJudgedAgainstThePerimeterBand(double perimeter, double closureError, bool withinTolerance)
         {
             LotdataComputation computation = new LotdataComputation();
+            // A closed lot first, on the same instance, must not leave the open one marked closed.
+            computation.LotDataComputation("P", "B", "L", 0, new[] { 0d, 0 }, new[] { 0d, 0 }, perimeter);
 
             Assert.True(computation.LotDataComputation("P", "B", "L", 0, new[] { 0, closureError }, new[] { 0d, 0 }, perimeter));
+            Assert.False(computation.Get_isParcelGeomClose);
 
             Assert.Equal(closureError, computation.Get_LEC);
             Assert.Equal("With Error", computation.Get_ParcelCloserRemark);
