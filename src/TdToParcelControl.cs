@@ -187,6 +187,11 @@ namespace SyvoRix
                 return "Can Not Generate parcel from Blank TD information";
             }
 
+            if (dtpolygonTDInfo.Columns.Count < 7)
+            {
+                return "Provided column For TD Information must be 7 at least";
+            }
+
             if (dtpolygonTDInfo.Columns[0].ColumnName!= "StartPoint")
             {
                 return "1st cloumn name in TD table must be Start_Point";
