@@ -101,8 +101,8 @@ namespace SyvoRix
 
                     // Area is read as text and converted to double. A non-numeric Area throws here
                     // and ends in the catch below.
-                    bool isPerfectLot = objLotdataComputation.LotDataComputation(ParcelInfo["Plan_No"].ToString(), ParcelInfo["Block_No"].ToString(), ParcelInfo["Lot_No"].ToString(), Convert.ToDouble(ParcelInfo["Area"].ToString()), pArrDeparture, pArrLatitude, Perimeter);
-                    if (isPerfectLot== false)
+                    bool isComputed = objLotdataComputation.LotDataComputation(ParcelInfo["Plan_No"].ToString(), ParcelInfo["Block_No"].ToString(), ParcelInfo["Lot_No"].ToString(), Convert.ToDouble(ParcelInfo["Area"].ToString()), pArrDeparture, pArrLatitude, Perimeter);
+                    if (isComputed== false)
                     {
                         this.rtfLotData.Text = objLotdataComputation.Get_LotDataComErrMsg;
                         return objLotdataComputation.Get_LotDataComErrMsg;
@@ -468,7 +468,7 @@ namespace SyvoRix
         private bool IsValidSegmentDistance_Area(object objInput, out double pValidOutput)
         {
 
-            bool bIfInvalid = true;
+            bool bIfValid = true;
             pValidOutput = 0;
             try
             {
@@ -477,30 +477,30 @@ namespace SyvoRix
 
                 if (objInput.ToString().Trim().Length > 0)
                 {
-                    string srtin = objInput.ToString().Trim().ToString();
+                    string strInput = objInput.ToString().Trim().ToString();
 
-                    if (srtin.IndexOf(',') > -1)
-                        srtin = srtin.Replace(",", "");
+                    if (strInput.IndexOf(',') > -1)
+                        strInput = strInput.Replace(",", "");
 
-                    srtin = srtin.Replace("\r", "");
-                    srtin = srtin.Replace("\n", "");
-                    srtin = srtin.Replace("\t", "");
+                    strInput = strInput.Replace("\r", "");
+                    strInput = strInput.Replace("\n", "");
+                    strInput = strInput.Replace("\t", "");
 
-                    if (IsDecimal(srtin).Equals(false))
+                    if (IsDecimal(strInput).Equals(false))
                         return false;
 
-                    if (double.Parse(srtin) < 0)
+                    if (double.Parse(strInput) < 0)
                         return false;
 
-                    pValidOutput = double.Parse(srtin);
+                    pValidOutput = double.Parse(strInput);
 
                 }
             }
             catch (Exception)
             {
-                bIfInvalid = false;
+                bIfValid = false;
             }
-            return bIfInvalid;
+            return bIfValid;
         }
         private bool IsDecimal(string theValue)
         {
