@@ -143,8 +143,8 @@ namespace SyvoRix
 
             string ParcelCloserRemark = string.Empty;
             string ParcelStatus = string.Empty;
+            int ClosurePass = 0;
             int AreaPass = 0;
-            int AreaPass1 = 0;
 
             try
             {
@@ -162,28 +162,28 @@ namespace SyvoRix
                 // sides are rounded to 6 places before comparing.
                 if (dbl_Perimeter <= 19.99)
                 {
-                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round(0.001, 6)) AreaPass = 0;
-                    else AreaPass = 1;
+                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round(0.001, 6)) ClosurePass = 0;
+                    else ClosurePass = 1;
                 }
                 if (dbl_Perimeter > 19.99 && dbl_Perimeter <= 29.99)
                 {
-                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round(0.0005, 6)) AreaPass = 0;
-                    else AreaPass = 1;
+                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round(0.0005, 6)) ClosurePass = 0;
+                    else ClosurePass = 1;
                 }
                 if (dbl_Perimeter > 29.99 && dbl_Perimeter <= 39.99)
                 {
-                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round((1d / 3000), 6)) AreaPass = 0;
-                    else AreaPass = 1;
+                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round((1d / 3000), 6)) ClosurePass = 0;
+                    else ClosurePass = 1;
                 }
                 if (dbl_Perimeter > 39.99 && dbl_Perimeter <= 49.99)
                 {
-                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round(0.00025, 6)) AreaPass = 0;
-                    else AreaPass = 1;
+                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round(0.00025, 6)) ClosurePass = 0;
+                    else ClosurePass = 1;
                 }
                 if (dbl_Perimeter > 49.99)
                 {
-                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round(0.0002, 6)) AreaPass = 0;
-                    else AreaPass = 1;
+                    if (Math.Round(dbl_LEC / dbl_Perimeter, 6) <= Math.Round(0.0002, 6)) ClosurePass = 0;
+                    else ClosurePass = 1;
                 }
 
                 // Large recorded areas may differ by less than 1/10000 of themselves; for example,
@@ -193,25 +193,25 @@ namespace SyvoRix
                 {
                     if ((Math.Abs(dbl_CalculatedArea - dbl_EncodedArea) >= dbl_EncodedArea / 10000))
                     {
-                        AreaPass1 = 1;
+                        AreaPass = 1;
                     }
                     else
-                        AreaPass1 = 0;
+                        AreaPass = 0;
                 }
                 if (dbl_EncodedArea <= 10000)
                 {
                     if ((Math.Abs(dbl_CalculatedArea - dbl_EncodedArea) > 1))
                     {
-                        AreaPass1 = 1;
+                        AreaPass = 1;
                     }
                     else
-                        AreaPass1 = 0;
+                        AreaPass = 0;
                 }
                 // The branches are checked independently, and at most one matches. An area failure
-                // (AreaPass1 == 1) always implies unequal areas, so those branches need no "no
-                // change" case. LEC == 0 always yields AreaPass == 0, so no branch covers AreaPass
-                // 1 with a closed lot.
-                if (AreaPass == 0 && AreaPass1 == 0 && dbl_LEC == 0)
+                // (AreaPass == 1) always implies unequal areas, so those branches need no "no
+                // change" case. LEC == 0 always yields ClosurePass == 0, so no branch covers
+                // ClosurePass 1 with a closed lot.
+                if (ClosurePass == 0 && AreaPass == 0 && dbl_LEC == 0)
                 {
                     if (dbl_EncodedArea < dbl_CalculatedArea)
                     {
@@ -229,7 +229,7 @@ namespace SyvoRix
                         ParcelStatus = "Parcel is closed; no increase or decrease in area; REC is within the acceptable accuracy.";
                     }
                 }
-                if (AreaPass == 0 && AreaPass1 == 1 && dbl_LEC == 0)
+                if (ClosurePass == 0 && AreaPass == 1 && dbl_LEC == 0)
                 {
                     if (dbl_EncodedArea < dbl_CalculatedArea)
                     {
@@ -242,7 +242,7 @@ namespace SyvoRix
                         ParcelStatus = "Parcel is closed; decrease in area is below the allowable limit; REC is within the accepted accuracy.";
                     }
                 }
-                if (AreaPass == 1 && AreaPass1 == 1 && dbl_LEC != 0)
+                if (ClosurePass == 1 && AreaPass == 1 && dbl_LEC != 0)
                 {
                     if (dbl_EncodedArea < dbl_CalculatedArea)
                     {
@@ -255,7 +255,7 @@ namespace SyvoRix
                         ParcelStatus = "Parcel is open; decrease in area is below the allowable limit; REC is below the accepted accuracy.";
                     }
                 }
-                if (AreaPass == 1 && AreaPass1 == 0 && dbl_LEC != 0)
+                if (ClosurePass == 1 && AreaPass == 0 && dbl_LEC != 0)
                 {
                     if (dbl_EncodedArea < dbl_CalculatedArea)
                     {
@@ -273,7 +273,7 @@ namespace SyvoRix
                         ParcelStatus = "Parcel is open; no increase or decrease in area; REC is below the acceptable accuracy.";
                     }
                 }
-                if (AreaPass == 0 && AreaPass1 == 1 && dbl_LEC != 0)
+                if (ClosurePass == 0 && AreaPass == 1 && dbl_LEC != 0)
                 {
                     if (dbl_EncodedArea < dbl_CalculatedArea)
                     {
@@ -286,7 +286,7 @@ namespace SyvoRix
                         ParcelStatus = "Parcel is open; decrease in area is below the allowable limit; REC is within the accepted accuracy.";
                     }
                 }
-                if (AreaPass == 0 && AreaPass1 == 0 && dbl_LEC != 0)
+                if (ClosurePass == 0 && AreaPass == 0 && dbl_LEC != 0)
                 {
                     if (dbl_EncodedArea < dbl_CalculatedArea)
                     {
