@@ -62,12 +62,9 @@ namespace SyvoRix
                 Get_CalculatedArea = Math.Round(CalAreaFromLatDept, 2);
 
                 // GetParcelStatus reads the Get_ fields set above, so it must run after they are
-                // all assigned.
-                bool BoolIndicator = GetParcelStatus();
-
-                // True means the check ran. An open lot or an area outside tolerance still returns
-                // true, so read Get_ParcelCloserRemark for the outcome.
-                return BoolIndicator;
+                // all assigned. True means the check ran. An open lot or an area outside tolerance
+                // still returns true, so read Get_ParcelCloserRemark for the outcome.
+                return GetParcelStatus();
             }
             catch (Exception ex)
             {
@@ -120,15 +117,8 @@ namespace SyvoRix
 
 
             }
-            catch (Exception ee)
+            catch (Exception)
             {
-                string strErr = ee.Message;
-
-
-            }
-            finally
-            {
-
             }
             return areaSum;
         }

@@ -49,18 +49,17 @@ namespace SyvoRix
 
                 int tablerowcount = 0;
 
-                double[] XLocal = new double[tablerowcount];
-                double[] YLocal = new double[tablerowcount];
+                double[] XLocal;
+                double[] YLocal;
 
                 if (TDTable != null && TDTable.Rows.Count > 0 && ParcelInfo != null)
                 {
                     tablerowcount = TDTable.Rows.Count;
 
-                    double[] pArrDeparture = new double[tablerowcount];
-                    double[] pArrLatitude = new double[tablerowcount];
+                    double[] pArrDeparture;
+                    double[] pArrLatitude;
  
                     double Perimeter = 0;
-                    // The out arrays replace the ones allocated just above.
                     strMsg = CalculateLatitudeDepartureFromBearingDist(TDTable, out pArrDeparture, out pArrLatitude, out Perimeter);
 
                     if (strMsg.Length > 0)
@@ -138,7 +137,7 @@ namespace SyvoRix
                         strLotDataComputationinfo += "\nRelative Error. : " + RE.ToString() + " Meter";
 
                     }
-                    strParcelRemarks = "\nRemarks : " + objLotdataComputation.Get_ParcelStatusRemark.ToString();
+                    strParcelRemarks = "\nRemarks : " + objLotdataComputation.Get_ParcelStatusRemark;
                     rtfLotData.Text = strLotDataComputationinfo + strParcelRemarks;
 
                     // Selects only the remarks part so that just that text gets the status colour.
@@ -146,7 +145,7 @@ namespace SyvoRix
                     rtfLotData.SelectionLength = strParcelRemarks.Length;
 
                     // Green when the closure remark contains "Without", red for any other remark.
-                    if (objLotdataComputation.Get_ParcelCloserRemark.ToString().Contains("Without"))
+                    if (objLotdataComputation.Get_ParcelCloserRemark.Contains("Without"))
                     {
                         rtfLotData.SelectionColor = Color.Green;
                     }
@@ -291,7 +290,6 @@ namespace SyvoRix
             try
             {
 
-                string[] columnNames = new string[2];
                 double totDegree = 0;
                 double latitude = 0;
                 double departure = 0;
@@ -405,10 +403,9 @@ namespace SyvoRix
                         break;
                 }
             }
-            catch (Exception ex1)
+            catch (Exception)
             {
-                string _strErrMsg = ex1.Message + "\n" + ex1.StackTrace;
-              }
+            }
 
             return FindLatDep;
         }
@@ -477,7 +474,7 @@ namespace SyvoRix
 
                 if (objInput.ToString().Trim().Length > 0)
                 {
-                    string strInput = objInput.ToString().Trim().ToString();
+                    string strInput = objInput.ToString().Trim();
 
                     if (strInput.IndexOf(',') > -1)
                         strInput = strInput.Replace(",", "");
